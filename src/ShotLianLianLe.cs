@@ -710,9 +710,9 @@ public class ShotLianLianLe : ShotBase
         {
             angle = angleDist * i;
 
-            // The circle uses the first nine pictures in list order, not the random indexes
-            // computed above; the list needs at least nine entries.
-            ItemInfo info = listGuankaOfAllPlace[i] as ItemInfo;
+            // The ring and the centre take the nine random indexes drawn above; the list needs at
+            // least nine entries.
+            ItemInfo info = listGuankaOfAllPlace[ary[i]] as ItemInfo;
             height = r2 * 0.5f;
             width = height;
             // r2 is the distance from the circle centre to the centre of each picture.
@@ -729,7 +729,7 @@ public class ShotLianLianLe : ShotBase
         //center
         if (isShowCenter)
         {
-            ItemInfo info = listGuankaOfAllPlace[PIC_NUM] as ItemInfo;
+            ItemInfo info = listGuankaOfAllPlace[ary[PIC_NUM]] as ItemInfo;
             height = r2 * 0.7f;
             width = height;
             x = center.x - width / 2;

@@ -68,4 +68,28 @@ public class ShotLianLianLeTest
         Assert.Equal(shot.GetTitle(0), title.GetComponent<TextMesh>().text);
         Assert.Equal(bar.transform.position.y, title.transform.position.y, 3);
     }
+
+    [Fact]
+    public void LevelPageShowsNineRandomLevelPicturesInARingAndItsCentre()
+    {
+        ShotLianLianLe shot = MakeShot("iphone", 1242, 2208);
+        shot.ShowPage(3);
+
+        List<SpriteRenderer> pics = Pictures(shot);
+        Assert.Equal(9, pics.Select(p => p.sprite.texture.name).Distinct().Count());
+        List<SpriteRenderer> ring = pics.Take(8).ToList();
+        SpriteRenderer centre = pics[8];
+        // 30% of the view's width, its shorter side
+        float r = 0.3f * 10 * 1242 / 2208;
+        foreach (SpriteRenderer p in ring)
+        {
+            Vector3 pos = p.transform.position;
+            Assert.Equal(r, System.Math.Sqrt(pos.x * pos.x + pos.y * pos.y), 3);
+            Assert.True(centre.transform.position.z < pos.z);
+        }
+        Assert.Equal(0, centre.transform.position.x, 3);
+        Assert.Equal(0, centre.transform.position.y, 3);
+        // not the first pictures in list order
+        Assert.NotEqual(LevelPics().Take(8), ring.Select(p => p.sprite.texture.name));
+    }
 }
