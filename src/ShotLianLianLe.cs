@@ -515,7 +515,7 @@ public class ShotLianLianLe : ShotBase
             width = cameraWidth / 2 - offset;
             height = cameraHeight - offset * 2;
             x = -cameraWidth / 4 - width / 2;
-            y = -cameraHeight / 2;
+            y = -height / 2;
 
         }
         else

@@ -161,6 +161,8 @@ public class ShotLianLianLeTest
 
         Assert.NotNull(Find(shot, "Human"));
         Assert.Equal(9, Pictures(shot).Count);
+        // In landscape the grid is centred on the view's height.
+        Assert.Equal(0, Find(shot, "RectBg").transform.position.y, 3);
         GameObject title = AllChild(shot.transform).Single(o => o.name == "Title");
         Assert.Equal(shot.GetTitleAdHome(), title.GetComponent<TextMesh>().text);
     }
