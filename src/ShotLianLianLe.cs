@@ -184,7 +184,7 @@ public class ShotLianLianLe : ShotBase
         }
         Texture2D tex = LoadTex(strFile);
 
-        spRender.sprite = LoadTexture.CreateSprieFromTex(tex);
+        spRender.sprite = LoadTexture.CreateSpriteFromTex(tex);
         // The background is one unit behind posZ, so everything placed at posZ or less stays in
         // front of it.
         objSpriteBg.transform.position = new Vector3(0, 0, (posZ + 1f));
@@ -210,7 +210,7 @@ public class ShotLianLianLe : ShotBase
         }
         string strFile = listItemBgPic[idx];
         Texture2D texBg = LoadTex(strFile);
-        spRender.sprite = LoadTexture.CreateSprieFromTex(texBg, borderCommon);
+        spRender.sprite = LoadTexture.CreateSpriteFromTex(texBg, borderCommon);
         spRender.drawMode = SpriteDrawMode.Sliced;
         spRender.size = rc.size;
         
@@ -337,7 +337,7 @@ public class ShotLianLianLe : ShotBase
             int id2 = indexShot % listBarPic.Count;
             string strFile = listBarPic[id2];
             spRender.drawMode = SpriteDrawMode.Sliced;
-            spRender.sprite = LoadTexture.CreateSprieFromResource(strFile, borderBarBg);
+            spRender.sprite = LoadTexture.CreateSpriteFromResource(strFile, borderBarBg);
             // The bar and title get depths well in front of the tiles, so they cover anything that
             // reaches the bottom edge.
             objImageBarTitle.transform.position = new Vector3(0, 0, (posZ - 10f));
@@ -437,7 +437,7 @@ public class ShotLianLianLe : ShotBase
 
         //load tex
         Texture2D texHuman = LoadTex(STR_PIC_ICON_HUMAN);
-        spRenderHuman.sprite = LoadTexture.CreateSprieFromTex(texHuman);
+        spRenderHuman.sprite = LoadTexture.CreateSpriteFromTex(texHuman);
 
         float scaleOne = Common.ScreenToWorldWidth(mainCamera, texHuman.width * scaleDevice);
         float rt = scaleOne / spRenderHuman.size.x;
@@ -458,7 +458,7 @@ public class ShotLianLianLe : ShotBase
         SpriteRenderer spRenderKuang = objIconKuang.AddComponent<SpriteRenderer>();
 
         Texture2D texKuang = LoadTex(STR_PIC_ICON_KUANG);
-        spRenderKuang.sprite = LoadTexture.CreateSprieFromTex(texKuang);
+        spRenderKuang.sprite = LoadTexture.CreateSpriteFromTex(texKuang);
         pos.x = 0;
         pos.y = 0;
         // pos.z still holds the mascot depth here, so the frame goes 21 units further forward and
@@ -477,7 +477,7 @@ public class ShotLianLianLe : ShotBase
         objIconHDCorner.transform.parent = gameObject.transform;
         SpriteRenderer spRenderHDCorner = objIconHDCorner.AddComponent<SpriteRenderer>();
         Texture2D texHDCorner = LoadTex(STR_PIC_ICONHD_CORNER);
-        spRenderHDCorner.sprite = LoadTexture.CreateSprieFromTex(texHDCorner);
+        spRenderHDCorner.sprite = LoadTexture.CreateSpriteFromTex(texHDCorner);
         pos.x = 0;
         pos.y = 0;
         pos.z  -= 22;
@@ -553,7 +553,7 @@ public class ShotLianLianLe : ShotBase
 
         //load tex
         Texture2D texHuman = LoadTex(STR_PIC_ICON_HUMAN);
-        spRenderHuman.sprite = LoadTexture.CreateSprieFromTex(texHuman);
+        spRenderHuman.sprite = LoadTexture.CreateSpriteFromTex(texHuman);
 
         if (Device.isLandscape)
         {
@@ -791,7 +791,7 @@ public class ShotLianLianLe : ShotBase
 
         string strFile = STR_PIC_ITEM_RECT_BG;
         Texture2D tex = LoadTex(strFile);
-        spRender.sprite = LoadTexture.CreateSprieFromTex(tex, borderItemRectBg);
+        spRender.sprite = LoadTexture.CreateSpriteFromTex(tex, borderItemRectBg);
         spRender.drawMode = SpriteDrawMode.Sliced;
         spRender.size = rc.size;
 
