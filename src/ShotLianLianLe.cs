@@ -42,7 +42,7 @@ public class ShotLianLianLe : ShotBase
     private Texture2D texGamePic;
     private int colGame;
     private int rowGame;
-    private int indxeGuanka;
+    private int indexGuanka;
     private Vector4 borderCommon;
     private Vector4 borderBarBg;
     private Vector4 borderPlayItemBg;
@@ -88,7 +88,7 @@ public class ShotLianLianLe : ShotBase
         listItemBgPic.Add("GameData/screenshot/ItemBg_5.png");
         listItemBgPic.Add("GameData/screenshot/ItemBg_6.png");
 
-        indxeGuanka = 0;
+        indexGuanka = 0;
 
         listFunction = new List<string>();
         listFunction.Add("ShowPageMain");
@@ -601,7 +601,7 @@ public class ShotLianLianLe : ShotBase
         float offset = 0;
         offset = offsetY;
 
-        float maxzor = 0;
+        float maxZor = 0;
 
         float cycleLen = 0;
 
@@ -663,7 +663,7 @@ public class ShotLianLianLe : ShotBase
             info.index = i;
             GameObject objEx = ShowPintuBlock(info, rc, 0, false);
 
-            maxzor = objEx.transform.position.z;
+            maxZor = objEx.transform.position.z;
 
             Vector3 pos = objEx.transform.position;
             // Each later picture is two units further forward so overlapping pictures stack in
