@@ -394,22 +394,17 @@ public class ShotLianLianLe : ShotBase
         Vector2 szCamera = Common.GetWorldSize(mainCamera);
         float cameraWidth = szCamera.x;
         float cameraHeight = szCamera.y;
-        float offset = 0;
-
-        offset = offsetY;
+        float offset = offsetY;
 
         Vector3 pos = Vector3.zero;
 
         const float SCALE_BASE = 0.5f;
         // Device scale relative to a 1024-pixel-wide screen, e.g. 2048 pixels gives 2, so overlays
         // keep the same share of the icon at any size.
-        float scaleDevice = (float)Screen.width * 1f / 1024f;
+        float scaleDevice = Screen.width / 1024f;
 
-        int col = 0;
-        int row = 0;
-
-        col = 3;
-        row = 3;
+        int col = 3;
+        int row = 3;
 
         width = cameraWidth - offset * 2;
         height = cameraHeight - offset * 2;
@@ -503,10 +498,8 @@ public class ShotLianLianLe : ShotBase
         float cameraHeight = szCamera.y;
         // The main page keeps a margin of twice the bar height.
         float offset = offsetY * 2;
-        int col = 0;
-        int row = 0;
-        col = 3;
-        row = 3;
+        int col = 3;
+        int row = 3;
 
         // Landscape puts the grid in the left half and the mascot in the right; portrait puts the
         // grid in the upper half and the mascot in the lower.
@@ -542,7 +535,7 @@ public class ShotLianLianLe : ShotBase
         CreatePlayRect(rc, list, col, row);
 
 
-        float scaleDevice = (float)Screen.width * 1f / 1024f;
+        float scaleDevice = Screen.width / 1024f;
 
         Vector3 pos = Vector3.zero;
 
@@ -598,8 +591,7 @@ public class ShotLianLianLe : ShotBase
         Vector2 szCamera = Common.GetWorldSize(mainCamera);
         float cameraWidth = szCamera.x;
         float cameraHeight = szCamera.y;
-        float offset = 0;
-        offset = offsetY;
+        float offset = offsetY;
 
         float maxZor = 0;
 
@@ -695,10 +687,6 @@ public class ShotLianLianLe : ShotBase
         float offset = offsetY;
         float maxZor = 0;
         const int PIC_NUM = 8;
-        float r2 = 0;
-
-        r2 = r;
-
         // Eight pictures are spaced evenly around the circle, 45 degrees apart, starting at the
         // positive x axis.
         float angleDist = 2 * Mathf.PI / PIC_NUM;
@@ -713,11 +701,11 @@ public class ShotLianLianLe : ShotBase
             // The ring and the centre take the nine random indexes drawn above; the list needs at
             // least nine entries.
             ItemInfo info = listGuankaOfAllPlace[ary[i]] as ItemInfo;
-            height = r2 * 0.5f;
+            height = r * 0.5f;
             width = height;
-            // r2 is the distance from the circle centre to the centre of each picture.
-            x = center.x + (r2 * Mathf.Cos(angle) - width / 2);
-            y = center.y + (r2 * Mathf.Sin(angle) - height / 2);
+            // r is the distance from the circle centre to the centre of each picture.
+            x = center.x + (r * Mathf.Cos(angle) - width / 2);
+            y = center.y + (r * Mathf.Sin(angle) - height / 2);
             rc = new Rect(x, y, width, height);
             info.index = i;
 
@@ -730,7 +718,7 @@ public class ShotLianLianLe : ShotBase
         if (isShowCenter)
         {
             ItemInfo info = listGuankaOfAllPlace[ary[PIC_NUM]] as ItemInfo;
-            height = r2 * 0.7f;
+            height = r * 0.7f;
             width = height;
             x = center.x - width / 2;
             y = center.y - height / 2;
@@ -762,8 +750,7 @@ public class ShotLianLianLe : ShotBase
         float cameraWidth = szCamera.x;
         float cameraHeight = szCamera.y;
         float offset = offsetY;
-        Vector2 center;
-        center = new Vector2(0, 0);
+        Vector2 center = new Vector2(0, 0);
         float r = 0;
 
         // The radius is 30% of the shorter screen side, so the ring plus its half-radius pictures
@@ -783,9 +770,7 @@ public class ShotLianLianLe : ShotBase
         float z;
         Rect rcItem = new Rect();
 
-        GameObject objBg = null;
-
-        objBg = new GameObject("RectBg");
+        GameObject objBg = new GameObject("RectBg");
         objBg.transform.parent = gameObject.transform;
         SpriteRenderer spRender = objBg.AddComponent<SpriteRenderer>();
 
@@ -851,9 +836,7 @@ public class ShotLianLianLe : ShotBase
         Vector2 szCamera = Common.GetWorldSize(mainCamera);
         float cameraWidth = szCamera.x;
         float cameraHeight = szCamera.y;
-        float offset = 0;
-
-        offset = offsetY;
+        float offset = offsetY;
 
         int col = 0;
         int row = 0;
